@@ -98,7 +98,7 @@ public class Pause_Menu_New : MonoBehaviour
 
 		public void PressSound ()
 		{
-			
+			GetComponent<AudioSource> ().Play ();
 		}
 
 		/// <summary>

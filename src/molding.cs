@@ -13,7 +13,7 @@ public class molding : MonoBehaviour {
 	// Use this for initialization
 	public GameObject first1;
 	void Start () {
-	
+		StartCoroutine("wai");
 	}
 	
 	// Update is called once per frame
@@ -23,8 +23,7 @@ public class molding : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Nothing in this class starts wai, so the intro panel appears only if something outside calls
-	/// it.
+	/// Started by Start: shows the intro panel after 1.5 s and grows its ok button.
 	/// </summary>
 	IEnumerator wai(){
 		yield return new WaitForSeconds(1.5f);
