@@ -10,7 +10,7 @@ namespace DG.Tweening
 {
 	public delegate void TweenCallback ();
 
-	public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+	public enum RotateMode { Fast }
 
 	/// <summary>
 	/// Waits out its delay, takes its start value, moves the value to the end over its duration,

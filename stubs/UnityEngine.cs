@@ -35,7 +35,6 @@ namespace UnityEngine
 	{
 		public Vector3 eulerAngles;
 		public static Quaternion identity => default;
-		public override string ToString () => eulerAngles.ToString ();
 	}
 
 	public struct Color
@@ -66,7 +65,7 @@ namespace UnityEngine
 		public static float Lerp (float a, float b, float t) => a + (b - a) * Clamp (t, 0f, 1f);
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
@@ -134,7 +133,6 @@ namespace UnityEngine
 			Engine.objects.Add (this);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive (bool value) { active = value; }
