@@ -92,7 +92,7 @@ public static class Scenes
 		O ("dor", 0f, 0.9f).With<tk2dSprite> (s => s.SetSprite ("door-close"));
 		Btn ("open", 2.2f, 2.6f, bake);
 		GameObject tray = O ("tray", -8f, -2.2f).With<BoxCollider> ().With<Drag> ();
-		tray.With<jump> (j => { j.obj = tray; j.x = -3f; j.y = -2.2f; j.jumpPower = 1f; j.numofjumps = 1; j.duration = 1f; j.enabled = false; });
+		JumpIn (tray, -3f, -2.2f);
 		O ("donet", -0.25f, 0f, 0.5f, tray).With<tk2dSprite> (s => s.SetSprite ("before-baking"));
 		O ("donet2", 0.25f, 0f, 0.5f, tray).With<tk2dSprite> (s => s.SetSprite ("before-baking"));
 		Audio ("ds", "drop", "ctik", "c", "mg");
@@ -122,7 +122,7 @@ public static class Scenes
 		O ("lettext", 0f, 0f, 0f, first2);
 		Btn ("ok1", 0f, -1.5f, top, null, 0f, first2);
 		GameObject plate = O ("plate", -8f, -0.8f).With<BgSoundScript> ();
-		plate.With<jump> (j => { j.obj = plate; j.x = 0f; j.y = -0.8f; j.jumpPower = 1f; j.numofjumps = 1; j.duration = 1f; j.enabled = false; });
+		JumpIn (plate, 0f, -0.8f);
 		var sprinkles = new GameObject [3];
 		for (int i = 0; i < sprinkles.Length; i++)
 			sprinkles [i] = O ("sprinkle" + i, 20f, i).With<SpriteRenderer> (r => r.sprite = Sprite ("sprinkle" + i));
@@ -241,6 +241,10 @@ public static class Scenes
 		panel.SetActive (false);
 		return panel;
 	}
+
+	/// <summary>A jump to (x, y), off until its script turns it on.</summary>
+	static void JumpIn (GameObject g, float x, float y) =>
+		g.With<jump> (j => { j.obj = g; j.x = x; j.y = y; j.jumpPower = 1f; j.numofjumps = 1; j.duration = 1f; j.enabled = false; });
 
 	static GameObject Hint (string name, float x, float y) => O (name, x, y, 0f).With<Animator> (a => a.enabled = false);
 
