@@ -200,7 +200,7 @@ public class JobTests
 	[Fact]
 	public void Last_scene_takes_no_sprinkles_and_home_clears_the_plate_and_music ()
 	{
-		From (5, "wait 0.1\nclick next\nwait 1.8");
+		From (5, ToLast);
 		GameObject bg = G ("BG");
 		Assert.Equal (6, Application.loadedLevel);
 		Assert.False (C<BoxCollider> ("cream1").enabled);
@@ -217,7 +217,7 @@ public class JobTests
 	[InlineData ("replay", 1)]
 	public void Last_scene_1_asks_for_an_ad (string button, int level)
 	{
-		From (7, "wait 0.1\nclick next\nwait 1.8");
+		From (7, ToLast);
 		Assert.Equal (8, Application.loadedLevel);
 		string log = Then ("click " + button);
 		Assert.Equal (2, log.Split ("Interstitial ad asked for").Length - 1);
@@ -248,7 +248,7 @@ public class JobTests
 	[Fact]
 	public void Drag1_centres_carries_out_ob_and_snaps_back ()
 	{
-		From (5, "wait 0.1\nclick next\nwait 1.8\npress out\nmove -3 0");
+		From (5, ToLast + "\npress out\nmove -3 0");
 		At ("out", -3f, 0f);
 		At ("out_ob", -3f, 0f);
 		Assert.Equal (0f, P ("out_ob").z);

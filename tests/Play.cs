@@ -33,6 +33,9 @@ static class Play
 	/// <summary>The toping scene's intro, prompts and plate, up to the cream buttons.</summary>
 	public const string ToCreams = "wait 3.2\nclick ok\nwait 8\nclick ok1\nwait 1.2";
 
+	/// <summary>From a topping scene straight on to its last scene, the plate carried over.</summary>
+	public const string ToLast = "wait 0.1\nclick next\nwait 1.8";
+
 	public static GameObject G (string name) => Host.Find (name);
 	public static T C<T> (string name) where T : Component => G (name).GetComponent<T> ();
 	public static Vector3 P (string name) => G (name).transform.position;

@@ -117,13 +117,13 @@ public class RuleTests
 	[Fact]
 	public void Last_scene_replay_rate_and_escape_each_drop_the_plate ()
 	{
-		From (5, "wait 0.1\nclick next\nwait 1.8\nclick replay");
+		From (5, ToLast + "\nclick replay");
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.Null (G ("plate"));
-		string log = From (5, "wait 0.1\nclick next\nwait 1.8\nclick rateus\nwait 0.1");
+		string log = From (5, ToLast + "\nclick rateus\nwait 0.1");
 		Assert.Contains ("OpenURL: https://play.google.com/store/apps/details?id=com.example.superhero.sweet.donuts.kids.cooking.shop.game", log);
 		Assert.Null (G ("plate"));
-		From (5, "wait 0.1\nclick next\nwait 1.8");
+		From (5, ToLast);
 		GameObject plate = G ("plate");
 		Then ("key Escape");
 		Assert.Equal (5, Application.loadedLevel);
