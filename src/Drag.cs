@@ -122,7 +122,7 @@ public class Drag : MonoBehaviour
             gameObject.transform.position = curPosition;
 
             // Completion is read from mixing2's current sprite frame. This is checked on every
-            // drag frame, so the block repeats while that frame is shown.
+            // drag frame; the block runs once, as it removes the blender's Drag.
             if (GameObject.Find("mixing2").GetComponent<tk2dSprite>().CurrentSprite.name == "Untitled-1_0000_5")
             {
 
@@ -132,6 +132,8 @@ public class Drag : MonoBehaviour
                 GameObject.Find("Bs").GetComponent<AudioSource>().Stop();
                 GameObject.Find("mixing2").GetComponent<Animator>().enabled = false;
                 GameObject.Find("blender").transform.DOMoveX(8f, 1.5f).SetDelay(0.5f);
+                // Removing this Drag stops later drag frames from fighting the slide.
+                Destroy(GameObject.Find("blender").GetComponent<Drag>());
                 // b limits the particles and the sound to the first frame that sees completion.
                 if (b == true)
                 {

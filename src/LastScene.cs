@@ -11,9 +11,9 @@ public class LastScene:MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 		{
-				// Escape goes back one scene in build order and removes plate. GetKey stays true
-				// every frame the key is held.
-				if (Input.GetKey (KeyCode.Escape))
+				// Escape goes back one scene in build order and removes plate. GetKeyDown is true only
+				// on the frame the key goes down.
+				if (Input.GetKeyDown (KeyCode.Escape))
 				{
 				Application.LoadLevel(Application.loadedLevel - 1);
 						Destroy (GameObject.Find ("plate"));				

@@ -15,7 +15,7 @@ public class LastScene1:MonoBehaviour
 	void Update ()
 	{
 		// Escape goes back one scene in build order and removes plate.
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 						Application.LoadLevel (Application.loadedLevel - 1);
 		Destroy (GameObject.Find ("plate"));				
 				}

@@ -35,7 +35,7 @@ public class baking : MonoBehaviour {
     void Update() {
 
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(Application.loadedLevel -1);
         }

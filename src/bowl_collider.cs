@@ -126,8 +126,8 @@ public class bowl_collider : MonoBehaviour {
 			
 		}
 
-		// This matches the same name as the branch above, so one butter drop runs both branches.
-		if (col.gameObject.name == "butter") {
+		// This matches the same name as the branch above; the else keeps one butter drop to that branch.
+		else if (col.gameObject.name == "butter") {
 			Debug.Log("collidjjjjkjkjkjkkkkkkkk");
 			Destroy(col.gameObject.GetComponent<Drag>());
 			col.gameObject.GetComponent<BoxCollider>().enabled=false;

@@ -22,7 +22,7 @@ public class mixing : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey(KeyCode.Escape)) {
+		if (Input.GetKeyDown(KeyCode.Escape)) {
 			// Escape loads the previous build index, so scene order in the build settings matters.
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

@@ -18,7 +18,7 @@ public class molding : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey(KeyCode.Escape)) {
+		if (Input.GetKeyDown(KeyCode.Escape)) {
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}
 	}

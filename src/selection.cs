@@ -12,7 +12,7 @@ public class selection : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey(KeyCode.Escape)) {
+		if (Input.GetKeyDown(KeyCode.Escape)) {
 			Application.LoadLevel(Application.loadedLevel - 1);
 			// BG is destroyed only when leaving backwards with Escape.
 			Destroy(GameObject.Find("BG"));

@@ -55,9 +55,9 @@ public class toping : MonoBehaviour
         o >= 1 &&
         FindObjectOfType<sprinkle_instiante>().j >= 1) {
      DOTween.Play("1");}
-  // GetKey is true on every held frame, so holding Escape can request the load more than once; the
+  // GetKeyDown is true only on the frame the key goes down, so a held Escape requests one load; the
   // scene one index below this one is loaded.
-  if (Input.GetKey(KeyCode.Escape)) {
+  if (Input.GetKeyDown(KeyCode.Escape)) {
      Application.LoadLevel(Application.loadedLevel-1);
      // Removes "plate" when going back, so that object evidently lives outside this scene's normal
      // teardown.

@@ -51,10 +51,9 @@ public class topingsuperhero : MonoBehaviour
 		{
 			DOTween.Play("1");
 		}
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Goes back to build index 4 rather than the previous scene; holding the key can call
-			// this on several frames.
+			// Goes back to build index 4 rather than the previous scene.
 			Application.LoadLevel(4);
 			Destroy(GameObject.Find("plate"));
 		}

@@ -355,7 +355,8 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition => Engine.mouse;
 		public static bool GetMouseButtonDown (int button) => button == 0 && Engine.mouseDown;
-		public static bool GetKey (KeyCode key) => Engine.keys.Contains (key);
+		/// <summary>True only on the frame that the key goes down.</summary>
+		public static bool GetKeyDown (KeyCode key) => Engine.keysDown.Contains (key);
 	}
 
 	public static class Time
@@ -415,6 +416,8 @@ namespace UnityEngine
 		internal static readonly List<(Object obj, float at)> doomed = new List<(Object, float)> ();
 		internal static int? pending;
 		internal static bool mouseDown;
+		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode> ();
+		static readonly HashSet<KeyCode> keysWas = new HashSet<KeyCode> ();
 		static bool mouseWas;
 		static GameObject pressed;
 		static HashSet<(int, int)> touching = new HashSet<(int, int)> ();
@@ -432,6 +435,7 @@ namespace UnityEngine
 			doomed.Clear ();
 			touching.Clear ();
 			keys.Clear ();
+			keysWas.Clear ();
 			pressed = null;
 			mouseHeld = mouseWas = false;
 			Load (level);
@@ -459,6 +463,10 @@ namespace UnityEngine
 				pressed = null;
 			}
 			mouseWas = mouseHeld;
+			keysDown.Clear ();
+			keysDown.UnionWith (keys.Except (keysWas));
+			keysWas.Clear ();
+			keysWas.UnionWith (keys);
 			foreach (MonoBehaviour b in Live ())
 				if (b.started)
 					Call (b, "Update", null);

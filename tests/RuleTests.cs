@@ -114,6 +114,20 @@ public class RuleTests
 		Assert.Null (G ("plate"));
 	}
 
+	[Theory]
+	[InlineData (2, "", 1)]
+	[InlineData (3, "", 2)]
+	[InlineData (4, "", 3)]
+	[InlineData (5, "", 4)]
+	[InlineData (7, "", 4)]
+	[InlineData (5, ToLast, 5)]
+	[InlineData (7, ToLast, 7)]
+	public void Escape_held_for_several_frames_goes_back_one_scene (int level, string to, int back)
+	{
+		From (level, to + "\nwait 0.1\nkey Escape\nkey Escape\nkey Escape\nwait 0.1");
+		Assert.Equal (back, Application.loadedLevel);
+	}
+
 	[Fact]
 	public void Last_scene_replay_rate_and_escape_each_drop_the_plate ()
 	{
