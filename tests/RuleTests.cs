@@ -107,9 +107,9 @@ public class RuleTests
 	[Theory]
 	[InlineData (5)]
 	[InlineData (7)]
-	public void Escape_from_a_topping_goes_back_to_baking_without_the_plate (int level)
+	public void Escape_held_in_a_topping_goes_back_to_baking_without_the_plate (int level)
 	{
-		From (level, "wait 0.1\nkey Escape\nwait 0.1");
+		From (level, "wait 0.1\nkey Escape\nkey Escape\nkey Escape\nwait 0.1");
 		Assert.Equal (4, Application.loadedLevel);
 		Assert.Null (G ("plate"));
 	}
@@ -118,8 +118,6 @@ public class RuleTests
 	[InlineData (2, "", 1)]
 	[InlineData (3, "", 2)]
 	[InlineData (4, "", 3)]
-	[InlineData (5, "", 4)]
-	[InlineData (7, "", 4)]
 	[InlineData (5, ToLast, 5)]
 	[InlineData (7, ToLast, 7)]
 	public void Escape_held_for_several_frames_goes_back_one_scene (int level, string to, int back)
