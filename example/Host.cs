@@ -16,12 +16,12 @@ public static class Host
 	/// <summary>The uGUI buttons of the loaded scene and the call that the scene wires to each.</summary>
 	public static readonly Dictionary<GameObject, (GameObject target, string method, object arg)> Ui = new Dictionary<GameObject, (GameObject, string, object)> ();
 
-	public static void Start (int level = 0)
+	public static void Start ()
 	{
 		if (Engine.Scenes.Count == 0)
 			Scenes.Register ();
 		Ui.Clear ();
-		Engine.Start (level);
+		Engine.Start ();
 	}
 
 	public static void Run (TextReader input)

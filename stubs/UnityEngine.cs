@@ -425,8 +425,8 @@ namespace UnityEngine
 
 		public static IEnumerable<GameObject> All => objects;
 
-		/// <summary>Empties the world and loads the scene at this build index.</summary>
-		public static void Start (int level = 0)
+		/// <summary>Empties the world and loads scene 0, as the game starts.</summary>
+		public static void Start ()
 		{
 			foreach (GameObject g in objects)
 				g.destroyed = true;
@@ -438,7 +438,7 @@ namespace UnityEngine
 			keysWas.Clear ();
 			pressed = null;
 			mouseHeld = mouseWas = false;
-			Load (level);
+			Load (0);
 		}
 
 		public static void Step ()
