@@ -133,7 +133,7 @@ public class Drag : MonoBehaviour
                 GameObject.Find("mixing2").GetComponent<Animator>().enabled = false;
                 GameObject.Find("blender").transform.DOMoveX(8f, 1.5f).SetDelay(0.5f);
                 // Removing this Drag stops later drag frames from fighting the slide.
-                Destroy(GameObject.Find("blender").GetComponent<Drag>());
+                Destroy(this);
                 // b limits the particles and the sound to the first frame that sees completion.
                 if (b == true)
                 {
