@@ -445,7 +445,7 @@ namespace UnityEngine
 		{
 			Time.time += frameTime;
 			Time.frameCount++;
-			foreach (MonoBehaviour b in Live ())
+			foreach (MonoBehaviour b in Live<MonoBehaviour> ())
 				if (!b.started) {
 					b.started = true;
 					Call (b, "Start", null);
@@ -467,7 +467,7 @@ namespace UnityEngine
 			keysDown.UnionWith (keys.Except (keysWas));
 			keysWas.Clear ();
 			keysWas.UnionWith (keys);
-			foreach (MonoBehaviour b in Live ())
+			foreach (MonoBehaviour b in Live<MonoBehaviour> ())
 				if (b.started)
 					Call (b, "Update", null);
 			foreach (Coroutine c in coroutines.ToList ())
@@ -477,7 +477,8 @@ namespace UnityEngine
 			EndOfFrame ();
 		}
 
-		static List<MonoBehaviour> Live () => objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (b => b.enabled).ToList ();
+		/// <summary>The enabled components of type T on the active objects.</summary>
+		static List<T> Live<T> () where T : Behaviour => objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<T> ()).Where (b => b.enabled).ToList ();
 
 		/// <summary>Carries a coroutine to its next yield; false once it has ended or its object is gone.</summary>
 		internal static bool Resume (Coroutine c)
@@ -523,16 +524,14 @@ namespace UnityEngine
 		static GameObject Pick ()
 		{
 			Vector3 p = Camera.main.ScreenToWorldPoint (mouse);
-			return Colliders ().Where (c => c.bounds.Contains (p)).Select (c => c.gameObject)
+			return Live<Collider> ().Where (c => c.bounds.Contains (p)).Select (c => c.gameObject)
 				.OrderBy (g => g.transform.position.z).ThenByDescending (g => objects.IndexOf (g)).FirstOrDefault ();
 		}
-
-		static List<Collider> Colliders () => objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Collider> ()).Where (c => c.enabled).ToList ();
 
 		/// <summary>Sends OnTriggerEnter to both objects when two colliders begin to overlap.</summary>
 		static void Triggers ()
 		{
-			List<Collider> all = Colliders ();
+			List<Collider> all = Live<Collider> ();
 			var now = new HashSet<(int, int)> ();
 			var begun = new List<(Collider, Collider)> ();
 			foreach (Collider a in all.Where (c => c.gameObject.components.Any (x => x is MonoBehaviour))) {
