@@ -31,8 +31,7 @@ public class bowl_collider : MonoBehaviour {
 			GameObject.Find("flour_layer").transform.DOScale(new Vector2(1,1),2.5f).SetDelay(1.7f).OnComplete(cm);
 			col.gameObject.transform.DORotate(new Vector3(0, 0, 0f),1.5f).SetDelay(4f);
 			col.transform.DOMoveX(8f,1.5f).SetDelay(5);
-			// Plays the DOTween id "2", presumably the next step's tweens; each ingredient branch
-			// plays a different id.
+			// Plays the tweens with DOTween id "2"; each ingredient branch plays a different id.
 			DOTween.Play("2");
 			
 		}

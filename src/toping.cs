@@ -59,8 +59,7 @@ public class toping : MonoBehaviour
   // scene one index below this one is loaded.
   if (Input.GetKeyDown(KeyCode.Escape)) {
      Application.LoadLevel(Application.loadedLevel-1);
-     // Removes "plate" when going back, so that object evidently lives outside this scene's normal
-     // teardown.
+     // Removes "plate" when going back, as it is kept across scene loads.
      Destroy(GameObject.Find("plate"));
      }
   }
@@ -231,7 +230,7 @@ public class toping : MonoBehaviour
 
 		while (t < 1)
 		{
-			t += Time.deltaTime / duration; // Sweeps from 0 to 1 in time seconds
+			t += Time.deltaTime / duration; // Sweeps from 0 to 1 in duration seconds
 			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
 			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);     // Set the lerped value here
 

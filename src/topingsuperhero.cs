@@ -182,7 +182,7 @@ public class topingsuperhero : MonoBehaviour
 
 		while (t < 1)
 		{
-			t += Time.deltaTime / duration; // Sweeps from 0 to 1 in time seconds
+			t += Time.deltaTime / duration; // Sweeps from 0 to 1 in duration seconds
 			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
 			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);     // Set the lerped value here
 
