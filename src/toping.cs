@@ -220,7 +220,7 @@ public class toping : MonoBehaviour
 	/// t reaches 1 after duration seconds; with duration 2 and 60 fps each frame adds about 1/120.
 	/// The last step can go past 1, but Lerp clamps it.
 	/// </summary>
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 
 		yield return new WaitForSeconds(.5f);
@@ -231,8 +231,8 @@ public class toping : MonoBehaviour
 		while (t < 1)
 		{
 			t += Time.deltaTime / duration; // Sweeps from 0 to 1 in duration seconds
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);     // Set the lerped value here
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);     // Set the lerped value here
 
 			yield return null; // Wait for a frame
 		}

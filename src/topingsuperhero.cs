@@ -172,7 +172,7 @@ public class topingsuperhero : MonoBehaviour
 	/// Over duration seconds, both scroll axes move together from startPosition to endPosition,
 	/// here 1 to 0 over 2 s.
 	/// </summary>
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 
 		yield return new WaitForSeconds(.5f);
@@ -183,8 +183,8 @@ public class topingsuperhero : MonoBehaviour
 		while (t < 1)
 		{
 			t += Time.deltaTime / duration; // Sweeps from 0 to 1 in duration seconds
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);     // Set the lerped value here
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);     // Set the lerped value here
 
 			yield return null; // Wait for a frame
 		}
