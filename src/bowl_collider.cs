@@ -26,9 +26,9 @@ public class bowl_collider : MonoBehaviour {
 		
 			GameObject.Find("fl").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("fs").GetComponent<AudioSource>().PlayDelayed(1.5f);
-			// The fill layer must start at a smaller scale for this grow-to-1 tween to show; cm
+			// The fill layer must start at a smaller scale for this grow-to-1 tween to show; complete
 			// then plays the completion effect when it ends.
-			GameObject.Find("flour_layer").transform.DOScale(new Vector2(1,1),2.5f).SetDelay(1.7f).OnComplete(cm);
+			GameObject.Find("flour_layer").transform.DOScale(new Vector2(1,1),2.5f).SetDelay(1.7f).OnComplete(complete);
 			col.gameObject.transform.DORotate(new Vector3(0, 0, 0f),1.5f).SetDelay(4f);
 			col.transform.DOMoveX(8f,1.5f).SetDelay(5);
 			// Plays the tweens with DOTween id "2"; each ingredient branch plays a different id.
@@ -47,7 +47,7 @@ public class bowl_collider : MonoBehaviour {
 			GameObject.Find("bl").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("fs").GetComponent<AudioSource>().PlayDelayed(1.5f);
 			
-			GameObject.Find("baking_layer").transform.DOScale(new Vector2(1,1),2.5f).SetDelay(1.7f).OnComplete(cm);
+			GameObject.Find("baking_layer").transform.DOScale(new Vector2(1,1),2.5f).SetDelay(1.7f).OnComplete(complete);
 			col.gameObject.transform.DORotate(new Vector3(0, 0, 0f),1.5f).SetDelay(4f);
 			col.transform.DOMoveX(8f,1.5f).SetDelay(5);
 			DOTween.Play("4");
@@ -65,7 +65,7 @@ public class bowl_collider : MonoBehaviour {
 			GameObject.Find("jl").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("ms").GetComponent<AudioSource>().PlayDelayed(1.5f);
 			
-			GameObject.Find("milk_layer").transform.DOScale(new Vector2(1,1),2.8f).SetDelay(1.9f).OnComplete(cm);
+			GameObject.Find("milk_layer").transform.DOScale(new Vector2(1,1),2.8f).SetDelay(1.9f).OnComplete(complete);
 			col.gameObject.transform.DORotate(new Vector3(0, 0, 0f),1.5f).SetDelay(4f);
 			col.transform.DOMoveX(8f,1.5f).SetDelay(5);
 			DOTween.Play("3");
@@ -90,7 +90,7 @@ public class bowl_collider : MonoBehaviour {
 			GameObject.Find("sl").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("fs").GetComponent<AudioSource>().PlayDelayed(1.5f);
 			
-			GameObject.Find("suger_layer").transform.DOScale(new Vector2(1,1),2.8f).SetDelay(1.9f).OnComplete(cm);
+			GameObject.Find("suger_layer").transform.DOScale(new Vector2(1,1),2.8f).SetDelay(1.9f).OnComplete(complete);
 			col.gameObject.transform.DORotate(new Vector3(0, 0, 0f),1.5f).SetDelay(4f);
 			col.transform.DOMoveX(8f,1.5f).SetDelay(5);
 			DOTween.Play("5");
@@ -102,9 +102,9 @@ public class bowl_collider : MonoBehaviour {
 			Destroy(col.gameObject.GetComponent<Drag>());
 			col.gameObject.GetComponent<BoxCollider>().enabled=false;
 			GameObject.Find("eggs").transform.DOMoveX(8f,1.5f).SetDelay(1.2f);
-			// Eggs scale up "egg" instead of pouring; eg chains the crack animation and the egg
+			// Eggs scale up "egg" instead of pouring; eggcrack chains the crack animation and the egg
 			// layer growth.
-			GameObject.Find("egg").transform.DOScale(new Vector2(1,1),1.5f).SetDelay(1f).OnComplete(eg);
+			GameObject.Find("egg").transform.DOScale(new Vector2(1,1),1.5f).SetDelay(1f).OnComplete(eggcrack);
 			GameObject.Find("egg").transform.DOMoveX(8f,1.5f).SetDelay(4);
 			DOTween.Play("6");
 			
@@ -116,10 +116,10 @@ public class bowl_collider : MonoBehaviour {
 			Destroy(col.gameObject.GetComponent<Drag>());
 			col.gameObject.GetComponent<BoxCollider>().enabled=false;
 			col.transform.DOMove(new Vector2(2.11593f,1.004961f),0.5f);
-			GameObject.Find("b1").transform.DOMove(new Vector2(-0.5751425f,-1.007055f),1.5f).SetDelay(1.2f).OnComplete(cm);
-			// Coroutine w reparents the butter pieces after 3s, once the slide into the bowl has
+			GameObject.Find("b1").transform.DOMove(new Vector2(-0.5751425f,-1.007055f),1.5f).SetDelay(1.2f).OnComplete(complete);
+			// Coroutine reparent moves the butter pieces after 3s, once the slide into the bowl has
 			// finished.
-			StartCoroutine("w");
+			StartCoroutine("reparent");
 			GameObject.Find("butter").transform.DOMoveX(8f,1.5f).SetDelay(4);
 			DOTween.Play("7");
 			
@@ -131,8 +131,8 @@ public class bowl_collider : MonoBehaviour {
 			Destroy(col.gameObject.GetComponent<Drag>());
 			col.gameObject.GetComponent<BoxCollider>().enabled=false;
 			col.transform.DOMove(new Vector2(2.11593f,1.004961f),0.5f);
-			GameObject.Find("b1").transform.DOMove(new Vector2(-0.5751425f,-1.007055f),1.5f).SetDelay(1.2f).OnComplete(cm);
-			StartCoroutine("w");
+			GameObject.Find("b1").transform.DOMove(new Vector2(-0.5751425f,-1.007055f),1.5f).SetDelay(1.2f).OnComplete(complete);
+			StartCoroutine("reparent");
 			GameObject.Find("butter").transform.DOMoveX(8f,1.5f).SetDelay(4);
 			
 		}
@@ -180,7 +180,7 @@ public class bowl_collider : MonoBehaviour {
 	/// Gives "b1" the bowl as parent and detaches "butter", so later bowl moves carry the butter
 	/// piece.
 	/// </summary>
-	IEnumerator w(){
+	IEnumerator reparent(){
 		yield return new WaitForSeconds(3f);
 		GameObject.Find("butter").transform.parent = null;
 		GameObject.Find("b1").transform.parent = GameObject.Find("bowl").transform;
@@ -188,13 +188,13 @@ public class bowl_collider : MonoBehaviour {
 	/// <summary>
 	/// Shared completion effect called at the end of each fill tween.
 	/// </summary>
-	void cm(){
+	void complete(){
 		GameObject.Find("comp").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("mg").GetComponent<AudioSource>().PlayDelayed(0f);
 		}
-		void eg(){
+		void eggcrack(){
 		GameObject.Find("egg").GetComponent<tk2dSpriteAnimator>().Play();
-		GameObject.Find("egg_layer").transform.DOScale(new Vector2(1,1),1.8f).SetDelay(1).OnComplete(cm);
+		GameObject.Find("egg_layer").transform.DOScale(new Vector2(1,1),1.8f).SetDelay(1).OnComplete(complete);
 		}
 
 }
