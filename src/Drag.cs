@@ -47,7 +47,7 @@ public class Drag : MonoBehaviour
         /************************************************************************MIXING START************************************************************************/
         if (gameObject.transform.name == "flour")
         {
-            // A zero-duration scale to 0 hides f1 at once, and its Animator is stopped too. ff
+            // A zero-duration scale to 0 hides f1 at once, and its Animator is stopped too. finger1
             // later restores both.
             GameObject.Find("f1").transform.DOScale(new Vector2(0, 0), 0);
             GameObject.Find("f1").GetComponent<Animator>().enabled = false;
@@ -187,11 +187,11 @@ public class Drag : MonoBehaviour
 
 
             // These tweens are created on every drag frame. Only "4" reaching full scale calls
-            // cpp.
+            // rolldone.
             GameObject.Find("1").transform.DOScale(new Vector2(0.5f, 0.5f), 1.5f).SetDelay(1f);
 
             GameObject.Find("2").transform.DOScale(new Vector2(1f, 1f), 1.5f).SetDelay(0.5f);
-            GameObject.Find("4").transform.DOScale(new Vector2(1f, 1f), 1.5f).SetDelay(2).OnComplete(cpp);
+            GameObject.Find("4").transform.DOScale(new Vector2(1f, 1f), 1.5f).SetDelay(2).OnComplete(rolldone);
             GameObject.Find("2").transform.DOScale(new Vector2(0f, 0f), 1.5f).SetDelay(1.5f);
             GameObject.Find("1").transform.DOScale(new Vector2(0f, 0f), 1.5f).SetDelay(1f);
             GameObject.Find("3").transform.DOScale(new Vector2(0f, 0f), 0f).SetDelay(0.2f);
@@ -289,7 +289,7 @@ public class Drag : MonoBehaviour
     /// a makes the particles, the sound and the removal of "rol" happen only once. The move of
     /// "mod" runs on every call.
     /// </summary>
-    void cpp()
+    void rolldone()
     {
         if (a)
         {
@@ -301,13 +301,13 @@ public class Drag : MonoBehaviour
 
             Destroy(GameObject.Find("rol"));
         }
-        GameObject.Find("mod").transform.DOMove(new Vector2(-0.01f, -0.93f), 1f).SetDelay(0.5f).OnComplete(ff);
+        GameObject.Find("mod").transform.DOMove(new Vector2(-0.01f, -0.93f), 1f).SetDelay(0.5f).OnComplete(finger1);
     }
 
     /// <summary>
     /// This undoes the hiding done during dragging, so f1 shows and animates again.
     /// </summary>
-    void ff()
+    void finger1()
     {
         GameObject.Find("f1").transform.DOScale(new Vector2(1f, 1f), 1f);
         GameObject.Find("f1").GetComponent<Animator>().enabled = true;

@@ -98,7 +98,7 @@ public class Drag1 : MonoBehaviour
         }
     }
 
-    void cpp()
+    void rolldone()
     {
         // a makes the effects and the removal of "rol" happen only once.
         if (a)
