@@ -54,20 +54,20 @@ public class molding : MonoBehaviour {
 		GameObject.Find ("4").transform.DOScale(new Vector2(0.8f, 0.8f), 0.8f);
 		Destroy(GameObject.Find("f1"));
 		}
-		// Second and later presses finish the shape; o disables the mod button so it can't fire
+		// Second and later presses finish the shape; moldout disables the mod button so it can't fire
 		// again.
 		if(i>=2){
 			GameObject.Find ("donet").transform.DOScale(new Vector2(1, 1), 1.5f);
 			GameObject.Find ("4").transform.DOScale(new Vector2(0f, 0f), 1.2f);
 
-			// Puts the donut above its mold until o raises the mold to 8.
+			// Puts the donut above its mold until moldout raises the mold to 8.
 			GameObject.Find ("donet").GetComponent<tk2dSprite>().SortingOrder =7;
-			StartCoroutine("o");
+			StartCoroutine("moldout");
 
 
 		}
 	}
-	IEnumerator o(){
+	IEnumerator moldout(){
 		GameObject.Find ("mod").GetComponent<tk2dButton>().enabled=false;
 		yield return new WaitForSeconds(2);
 		GameObject.Find ("mod").GetComponent<tk2dSprite>().SortingOrder=8;
