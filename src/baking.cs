@@ -8,14 +8,14 @@ public class baking : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // The coroutine is started by its name as a string, so renaming wai stops the intro
-        // without any compile error. The same applies to clos, ov and wait below.
-        StartCoroutine("wai");
+        // The coroutine is started by its name as a string, so renaming intro stops the panel
+        // without any compile error. The same applies to clos, bake and wait below.
+        StartCoroutine("intro");
 
 	
 	}
 
-    IEnumerator wai()
+    IEnumerator intro()
     {
         yield return new WaitForSeconds(1.5f);
         first2.SetActive(true);
@@ -86,7 +86,7 @@ public class baking : MonoBehaviour {
     {
         Destroy(GameObject.Find("f4"));
         GameObject.Find("ovenbtn").GetComponent<tk2dButton>().enabled = false;
-        StartCoroutine("ov");
+        StartCoroutine("bake");
     }
 
     /// <summary>
@@ -94,7 +94,7 @@ public class baking : MonoBehaviour {
     /// 2.5s, ending at 7.6s. The baked sprites appear at 5.5s, the door opens at 6.5s, and the "5"
     /// tweens start at 13.0s.
     /// </summary>
-    IEnumerator ov()
+    IEnumerator bake()
     {
         yield return new WaitForSeconds(0.5f);
         // This turn lasts 1.5s, which matches the three 0.5s waits before the return turn.

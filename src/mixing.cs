@@ -11,10 +11,10 @@ public class mixing : MonoBehaviour {
 	public GameObject first;
 	// Use this for initialization
 	void Start () {
-	     StartCoroutine("wai");
+	     StartCoroutine("intro");
 	}
 
-	IEnumerator wai(){
+	IEnumerator intro(){
 		yield return new WaitForSeconds(1.5f);
 		first.SetActive(true);
 		GameObject.Find("ok").transform.DOScale(new Vector2(1,1),1.5f);

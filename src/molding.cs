@@ -13,7 +13,7 @@ public class molding : MonoBehaviour {
 	// Use this for initialization
 	public GameObject first1;
 	void Start () {
-		StartCoroutine("wai");
+		StartCoroutine("intro");
 	}
 	
 	// Update is called once per frame
@@ -25,7 +25,7 @@ public class molding : MonoBehaviour {
 	/// <summary>
 	/// Started by Start: shows the intro panel after 1.5 s and grows its ok button.
 	/// </summary>
-	IEnumerator wai(){
+	IEnumerator intro(){
 		yield return new WaitForSeconds(1.5f);
 		first1.SetActive(true);
 		GameObject.Find("ok").transform.DOScale(new Vector2(1,1),1.5f);

@@ -26,10 +26,10 @@ public class toping : MonoBehaviour
 				// Resets the shared sprinkle count so a count left from an earlier visit cannot
 				// satisfy the finish check before the player sprinkles.
 				FindObjectOfType<sprinkle_instiante>().j = 0;
-				StartCoroutine("wai");
+				StartCoroutine("intro");
 
 		}
-		IEnumerator wai()
+		IEnumerator intro()
 		{
 
 				yield return new WaitForSeconds(1.5f);
@@ -138,9 +138,9 @@ public class toping : MonoBehaviour
 				{
 						Destroy(GameObject.Find("con").transform.GetChild(a).gameObject);
 				}
-				StartCoroutine("spo");
+				StartCoroutine("spoon");
 		}
-		IEnumerator spo()
+		IEnumerator spoon()
 		{
 				// Find only sees active objects, so once "cream" is off, a later call to this
 				// coroutine throws here.
@@ -163,10 +163,10 @@ public class toping : MonoBehaviour
 				// Jump power 2 with 2 jumps over 1.5 s; the sprite swap after 1 s plus a 0.5 s
 				// delay lines up with the jump landing.
 				melt.transform.DOJump(new Vector2(.02f, -1.26f), 2, 2, 1.5f, false);
-				StartCoroutine(w(melt));
+				StartCoroutine(botom_land(melt));
 
 		}
-		IEnumerator w(GameObject object1)
+		IEnumerator botom_land(GameObject object1)
 		{
 				yield return new WaitForSeconds(1);
 				GameObject.Find("front").GetComponent<SpriteRenderer>().sprite = object1.GetComponent<SpriteRenderer>().sprite;
@@ -183,10 +183,10 @@ public class toping : MonoBehaviour
 				GameObject melt = Instantiate(clon, EventSystem.current.currentSelectedGameObject.transform.position, Quaternion.identity);
 				melt.GetComponent<SpriteRenderer>().sprite = fm;
 				melt.transform.DOJump(new Vector2(0, .06f), 2, 2, 1.5f, false);
-				StartCoroutine(f(melt));
+				StartCoroutine(fruit_land(melt));
 
 		}
-		IEnumerator f(GameObject object1)
+		IEnumerator fruit_land(GameObject object1)
 		{
 				yield return new WaitForSeconds(1);
 				GameObject.Find("fruit").GetComponent<SpriteRenderer>().sprite = object1.GetComponent<SpriteRenderer>().sprite;

@@ -24,10 +24,10 @@ public class topingsuperhero : MonoBehaviour
 	void Start()
 	{
 		FindObjectOfType<sprinkle_instiante>().j = 0;
-		StartCoroutine("wai");
+		StartCoroutine("intro");
 
 	}
-	IEnumerator wai()
+	IEnumerator intro()
 	{
 
 		yield return new WaitForSeconds(1.5f);
@@ -90,9 +90,9 @@ public class topingsuperhero : MonoBehaviour
 		{
 			Destroy(GameObject.Find("con").transform.GetChild(a).gameObject);
 		}
-		StartCoroutine("spo");
+		StartCoroutine("spoon");
 	}
-	IEnumerator spo()
+	IEnumerator spoon()
 	{
 		// Once it is off, GameObject.Find cannot locate "cream", so picking a cream a second time
 		// throws here.
@@ -112,10 +112,10 @@ public class topingsuperhero : MonoBehaviour
 		GameObject melt = Instantiate(clon, EventSystem.current.currentSelectedGameObject.transform.position, Quaternion.identity);
 		melt.GetComponent<SpriteRenderer>().sprite = bm;
 		melt.transform.DOJump(new Vector2(.02f, -1.26f), 2, 2, 1.5f, false);
-		StartCoroutine(w(melt));
+		StartCoroutine(botom_land(melt));
 
 	}
-	IEnumerator w(GameObject object1)
+	IEnumerator botom_land(GameObject object1)
 	{
 		yield return new WaitForSeconds(1);
 		GameObject.Find("front").GetComponent<SpriteRenderer>().sprite = object1.GetComponent<SpriteRenderer>().sprite;
@@ -126,7 +126,7 @@ public class topingsuperhero : MonoBehaviour
 		Destroy(object1, .5f);
 	}
 	/// <summary>
-	/// The copy lands at (0, 0.06) over 1.5 s; f swaps the sprite at 1 s and shows it at 1.5 s.
+	/// The copy lands at (0, 0.06) over 1.5 s; fruit_land swaps the sprite at 1 s and shows it at 1.5 s.
 	/// </summary>
 	public void fruit_cg(Sprite fm)
 	{
@@ -135,10 +135,10 @@ public class topingsuperhero : MonoBehaviour
 		GameObject melt = Instantiate(clon, EventSystem.current.currentSelectedGameObject.transform.position, Quaternion.identity);
 		melt.GetComponent<SpriteRenderer>().sprite = fm;
 		melt.transform.DOJump(new Vector2(0, .06f), 2, 2, 1.5f, false);
-		StartCoroutine(f(melt));
+		StartCoroutine(fruit_land(melt));
 
 	}
-	IEnumerator f(GameObject object1)
+	IEnumerator fruit_land(GameObject object1)
 	{
 		yield return new WaitForSeconds(1);
 		GameObject.Find("fruit").GetComponent<SpriteRenderer>().sprite = object1.GetComponent<SpriteRenderer>().sprite;
