@@ -17,9 +17,9 @@ public class toping : MonoBehaviour
 		public GameObject clon;
 		public GameObject first2;
 		public Color[] color1;
-		int m;
-		int n;
-		int o;
+		int creams;
+		int botoms;
+		int fruits;
 		int t;
 		void Start()
 		{
@@ -50,9 +50,9 @@ public class toping : MonoBehaviour
   /// </summary>
   void Update()
   {
-     if (m >= 1 &&
-        n >= 1 &&
-        o >= 1 &&
+     if (creams >= 1 &&
+        botoms >= 1 &&
+        fruits >= 1 &&
         FindObjectOfType<sprinkle_instiante>().j >= 1) {
      DOTween.Play("1");}
   // GetKeyDown is true only on the frame the key goes down, so a held Escape requests one load; the
@@ -69,7 +69,7 @@ public class toping : MonoBehaviour
 		/// </summary>
 		public void cream_cg(Sprite cr)
 		{
-				m++;
+				creams++;
 				GameObject.Find("spoon").AddComponent<Drag>();
 				Debug.Log("name of object" + gameObject.transform.name);
 				// Duration 0 snaps the plate off to x = 8 at once, while the spoon slides there
@@ -154,7 +154,7 @@ public class toping : MonoBehaviour
 		}
 		public void botom_cg(Sprite bm)
 		{
-				n++;
+				botoms++;
 				GameObject.Find("front").transform.DOScale(new Vector2(0, 0), 0);
 				// The flying copy starts at the UI button that was last selected; with no
 				// selection this throws.
@@ -178,7 +178,7 @@ public class toping : MonoBehaviour
 		}
 		public void fruit_cg(Sprite fm)
 		{
-				o++;
+				fruits++;
 				GameObject.Find("fruit").transform.DOScale(new Vector2(0, 0), 0);
 				GameObject melt = Instantiate(clon, EventSystem.current.currentSelectedGameObject.transform.position, Quaternion.identity);
 				melt.GetComponent<SpriteRenderer>().sprite = fm;

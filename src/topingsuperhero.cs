@@ -17,9 +17,9 @@ public class topingsuperhero : MonoBehaviour
 	public GameObject clon;
 	public GameObject first2;
 	public Color[] color1;
-	int m;
-	int n;
-	int o;
+	int creams;
+	int botoms;
+	int fruits;
 	int t;
 	void Start()
 	{
@@ -44,9 +44,9 @@ public class topingsuperhero : MonoBehaviour
 
 	void Update()
 	{
-		if (m >= 1 &&
-			n >= 1 &&
-			o >= 1 &&
+		if (creams >= 1 &&
+			botoms >= 1 &&
+			fruits >= 1 &&
 			FindObjectOfType<sprinkle_instiante>().j >= 1)
 		{
 			DOTween.Play("1");
@@ -68,7 +68,7 @@ public class topingsuperhero : MonoBehaviour
     GameObject.Find("crsopn").GetComponent<SpriteRenderer>().color = color1[i];
     GameObject.Find("crsopn1").GetComponent<SpriteRenderer>().color = color1[i];
 
-    m++;
+    creams++;
     // Adds one more Drag component each time a cream is picked.
     GameObject.Find("spoon").AddComponent<Drag>();
     Debug.Log("name of object" + gameObject.transform.name);
@@ -106,7 +106,7 @@ public class topingsuperhero : MonoBehaviour
 	}
 	public void botom_cg(Sprite bm)
 	{
-		n++;
+		botoms++;
 		GameObject.Find("front").transform.DOScale(new Vector2(0, 0), 0);
 		// Needs a currently selected UI object; it sets where the copy flies from.
 		GameObject melt = Instantiate(clon, EventSystem.current.currentSelectedGameObject.transform.position, Quaternion.identity);
@@ -130,7 +130,7 @@ public class topingsuperhero : MonoBehaviour
 	/// </summary>
 	public void fruit_cg(Sprite fm)
 	{
-		o++;
+		fruits++;
 		GameObject.Find("fruit").transform.DOScale(new Vector2(0, 0), 0);
 		GameObject melt = Instantiate(clon, EventSystem.current.currentSelectedGameObject.transform.position, Quaternion.identity);
 		melt.GetComponent<SpriteRenderer>().sprite = fm;
