@@ -9,8 +9,8 @@ public class Drag : MonoBehaviour
     private Vector3 screenPoint;
     private Vector3 offset;
     private Vector3 pos;
-    bool b = true;
-    bool a = true;
+    bool firstMix = true;
+    bool firstRoll = true;
     public event Action ActionDownEvent;
     public event Action ActionMoveEvent;//拖动时的回调
     public event Action ActionUpEvent;
@@ -134,11 +134,11 @@ public class Drag : MonoBehaviour
                 GameObject.Find("blender").transform.DOMoveX(8f, 1.5f).SetDelay(0.5f);
                 // Removing this Drag stops later drag frames from fighting the slide.
                 Destroy(this);
-                // b limits the particles and the sound to the first frame that sees completion.
-                if (b == true)
+                // firstMix limits the particles and the sound to the first frame that sees completion.
+                if (firstMix == true)
                 {
 
-                    b = false;
+                    firstMix = false;
                     GameObject.Find("comp").GetComponent<ParticleSystem>().Play();
                     GameObject.Find("mg").GetComponent<AudioSource>().PlayDelayed(0.5f);
 
@@ -286,14 +286,14 @@ public class Drag : MonoBehaviour
     }
 
     /// <summary>
-    /// a makes the particles, the sound and the removal of "rol" happen only once. The move of
+    /// firstRoll makes the particles, the sound and the removal of "rol" happen only once. The move of
     /// "mod" runs on every call.
     /// </summary>
     void rolldone()
     {
-        if (a)
+        if (firstRoll)
         {
-            a = false;
+            firstRoll = false;
             GameObject.Find("comp").GetComponent<ParticleSystem>().Play();
             GameObject.Find("mg").GetComponent<AudioSource>().PlayDelayed(0f);
 

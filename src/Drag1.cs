@@ -11,7 +11,7 @@ public class Drag1 : MonoBehaviour
     private Vector3 pos;
     public GameObject out_ob;
     bool b = true;
-    bool a = true;
+    bool firstRoll = true;
     public event Action ActionDownEvent;
     public event Action ActionMoveEvent;//拖动时的回调
     public event Action ActionUpEvent;
@@ -100,10 +100,10 @@ public class Drag1 : MonoBehaviour
 
     void rolldone()
     {
-        // a makes the effects and the removal of "rol" happen only once.
-        if (a)
+        // firstRoll makes the effects and the removal of "rol" happen only once.
+        if (firstRoll)
         {
-            a = false;
+            firstRoll = false;
             GameObject.Find("comp").GetComponent<ParticleSystem>().Play();
             GameObject.Find("mg").GetComponent<AudioSource>().PlayDelayed(0f);
 
