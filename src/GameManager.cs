@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameManager {
     public bool check = false;
     public bool b_isRateCall = false;
-    public int ic1=0, ic2=0;
+    public int cream=0, superhero=0;
     public int spr;
     static GameManager instance;
     private GameManager() { }

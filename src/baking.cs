@@ -139,11 +139,11 @@ public class baking : MonoBehaviour {
         GameObject.Find("end").GetComponent<ParticleSystem>().Play();
         yield return new WaitForSeconds(1.7f);
         // If neither counter is at least 1, the end particles play but no scene loads.
-        if (GameManager.Instance.ic1 >= 1)
+        if (GameManager.Instance.cream >= 1)
         {
             Application.LoadLevel("toping");
         }
-        if (GameManager.Instance.ic2 >= 1)
+        if (GameManager.Instance.superhero >= 1)
         {
             Application.LoadLevel("topingsuperhero");
         }

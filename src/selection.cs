@@ -5,8 +5,8 @@ public class selection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Clears both recipe counters each time the selection scene opens.
-		GameManager.Instance.ic1 =0;
-		GameManager.Instance.ic2 =0;
+		GameManager.Instance.cream =0;
+		GameManager.Instance.superhero =0;
 		GameObject.Find("BG").GetComponent<AudioSource>().volume =0.5f;
 	}
 	
@@ -23,12 +23,12 @@ public class selection : MonoBehaviour {
 	/// </summary>
 	void cream(){
 		Application.LoadLevel("mixing");
-		GameManager.Instance.ic1++;
+		GameManager.Instance.cream++;
 		DMAD.Instance.ShowInterstitial("ads");
 	}
 	void superhero(){
 		Application.LoadLevel("mixing");
-		GameManager.Instance.ic2++;
+		GameManager.Instance.superhero++;
 		DMAD.Instance.ShowInterstitial("ads");
 	}
 }

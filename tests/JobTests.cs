@@ -47,14 +47,14 @@ public class JobTests
 	[Theory]
 	[InlineData ("cream", 1, 0)]
 	[InlineData ("superhero", 0, 1)]
-	public void Recipe_choice_counts_its_recipe (string button, int ic1, int ic2)
+	public void Recipe_choice_counts_its_recipe (string button, int cream, int superhero)
 	{
-		GameManager.Instance.ic1 = GameManager.Instance.ic2 = 3;
+		GameManager.Instance.cream = GameManager.Instance.superhero = 3;
 		From (0, "click play\nwait 0.1");
-		Assert.Equal ((0, 0), (GameManager.Instance.ic1, GameManager.Instance.ic2));
+		Assert.Equal ((0, 0), (GameManager.Instance.cream, GameManager.Instance.superhero));
 		Assert.Equal (0.5f, C<AudioSource> ("BG").volume);
 		string log = Then ("click " + button + "\nwait 0.1");
-		Assert.Equal ((ic1, ic2), (GameManager.Instance.ic1, GameManager.Instance.ic2));
+		Assert.Equal ((cream, superhero), (GameManager.Instance.cream, GameManager.Instance.superhero));
 		Assert.Contains ("Interstitial ad asked for: ads", log);
 		Assert.Equal (2, Application.loadedLevel);
 	}
@@ -121,8 +121,8 @@ public class JobTests
 	[Fact]
 	public void Baking_bakes_and_moves_on_to_the_cream_topping ()
 	{
-		GameManager.Instance.ic1 = 1;
-		GameManager.Instance.ic2 = 0;
+		GameManager.Instance.cream = 1;
+		GameManager.Instance.superhero = 0;
 		From (4, "wait 3.2\nclick ok\nwait 1.1");
 		At ("tray", -3f, -2.2f);
 		Assert.True (C<Animator> ("f1").enabled);

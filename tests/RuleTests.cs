@@ -70,7 +70,7 @@ public class RuleTests
 	[Fact]
 	public void Baking_next_with_neither_recipe_loads_nothing ()
 	{
-		GameManager.Instance.ic1 = GameManager.Instance.ic2 = 0;
+		GameManager.Instance.cream = GameManager.Instance.superhero = 0;
 		From (4, "click next\nwait 2");
 		Assert.True (C<ParticleSystem> ("end").isPlaying);
 		Assert.Equal (4, Application.loadedLevel);
