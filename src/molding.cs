@@ -3,13 +3,13 @@ using System.Collections;
 using DG.Tweening;
 
 /// <summary>
-/// Controls the molding scene; i counts presses of the mold.
+/// Controls the molding scene; presses counts presses of the mold.
 /// </summary>
 public class molding : MonoBehaviour {
 	/// <summary>
 	/// Starts at 0; each mod call adds one.
 	/// </summary>
-	private int i;
+	private int presses;
 	// Use this for initialization
 	public GameObject first1;
 	void Start () {
@@ -47,16 +47,16 @@ public class molding : MonoBehaviour {
 		DMAD.Instance.ShowInterstitial("ads");
 	}
 	void mod(){
-		i++;
+		presses++;
 		// First press: partly shrinks the donut and "4" and removes the f1 hint.
-		if(i<=1){
+		if(presses<=1){
 		GameObject.Find ("donet").transform.DOScale(new Vector2(0.8f, 0.8f), 1.5f);
 		GameObject.Find ("4").transform.DOScale(new Vector2(0.8f, 0.8f), 0.8f);
 		Destroy(GameObject.Find("f1"));
 		}
 		// Second and later presses finish the shape; moldout disables the mod button so it can't fire
 		// again.
-		if(i>=2){
+		if(presses>=2){
 			GameObject.Find ("donet").transform.DOScale(new Vector2(1, 1), 1.5f);
 			GameObject.Find ("4").transform.DOScale(new Vector2(0f, 0f), 1.2f);
 
