@@ -10,7 +10,6 @@ public class Drag1 : MonoBehaviour
     private Vector3 offset;
     private Vector3 pos;
     public GameObject out_ob;
-    bool b = true;
     bool firstRoll = true;
     public event Action ActionDownEvent;
     public event Action ActionMoveEvent;//拖动时的回调

@@ -20,7 +20,6 @@ public class toping : MonoBehaviour
 		int creams;
 		int botoms;
 		int fruits;
-		int t;
 		void Start()
 		{
 				// Resets the shared sprinkle count so a count left from an earlier visit cannot

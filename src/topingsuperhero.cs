@@ -20,7 +20,6 @@ public class topingsuperhero : MonoBehaviour
 	int creams;
 	int botoms;
 	int fruits;
-	int t;
 	void Start()
 	{
 		FindObjectOfType<sprinkle_instiante>().j = 0;
